@@ -1,0 +1,74 @@
+using LinqToSqlGaltanor;
+using LinqToSqlGaltanor.Services;
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+
+namespace GridViewTestProject
+{
+    public partial class GridNoCodePageForm : System.Web.UI.Page
+    {
+        /// <summary>
+        /// Never read in the shown code; paging takes its index from the grid event instead.
+        /// </summary>
+        private int currentIndex = 1;
+
+        private int pageSize = 5;
+
+        private CourserService courseServcie = null;
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            // Bind only on the first request; later postbacks rebind through the paging handler.
+            if (!IsPostBack)
+            {
+                courseServcie = new CourserService();
+
+                var listSource = courseServcie.FindAllList();
+
+                // An empty result still binds, so the grid shows no rows after the alert.
+                if(listSource.Count==0)
+                {
+                    MessageBox.Show("没有数据了！");
+                }
+
+                gridViewCourse.DataSource = listSource;
+
+                gridViewCourse.DataBind();
+            }
+        }
+
+        private void BindSource(int pageIndex)
+        {
+            courseServcie = new CourserService();
+
+            var listSource = courseServcie.FindList(pageIndex, pageSize);
+
+            if(listSource.Count==0)
+            {
+                MessageBox.Show("没有数据了！");
+            }
+
+            gridViewCourse.DataSource = listSource;
+
+            gridViewCourse.DataBind();
+        }
+
+        protected void gridViewCourse_PageIndexChanged(object sender, EventArgs e)
+        {
+
+        }
+
+        /// <summary>
+        /// The grid does not change pages by itself here; the new index is passed straight to
+        /// FindList, which sees the grid's zero-based value.
+        /// </summary>
+        protected void gridViewCourse_PageIndexChanging(object sender, GridViewPageEventArgs e)
+        {
+            var index = e.NewPageIndex;
+
+            BindSource(index);
+        }
+    }
+}

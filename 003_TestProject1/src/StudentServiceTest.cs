@@ -1,0 +1,150 @@
+using System;
+using Microsoft.VisualStudio.TestTools.UnitTesting;
+using LinqToSqlGaltanor.Services;
+using LinqToSqlGaltanor;
+using System.Collections.Generic;
+
+namespace TestProject1
+{
+
+
+    /// <summary>
+    ///这是 StudentServiceTest 的测试类，旨在
+    ///包含所有 StudentServiceTest 单元测试
+    ///</summary>
+    [TestClass()]
+    public class StudentServiceTest
+    {
+
+
+        private TestContext testContextInstance;
+
+        /// <summary>
+        ///获取或设置测试上下文，上下文提供
+        ///有关当前测试运行及其功能的信息。
+        ///</summary>
+        public TestContext TestContext
+        {
+            get
+            {
+                return testContextInstance;
+            }
+            set
+            {
+                testContextInstance = value;
+            }
+        }
+
+
+        /// <summary>
+        ///SaveTest 的测试
+        ///</summary>
+        [TestMethod()]
+        public void SaveTest()
+        {
+            StudentService target = new StudentService();
+            Student entity = new Student();
+            // Sno "9999" is the row that UpdateTest, DeleteTest and GetByIdTest look up, so those
+            // tests depend on this one having run first.
+            entity.Sno = "9999";
+            entity.Name = "祥字";
+            entity.Road = 45.4446M;
+            target.Save(entity);
+        }
+
+        /// <summary>
+        ///GetTheAvg 的测试
+        ///</summary>
+        [TestMethod()]
+        public void GetTheAvgTest()
+        {
+            StudentService target = new StudentService();
+            // decimal(double) may not hold exactly 45.0014; the value passed is the nearest
+            // decimal the conversion gives.
+            decimal? avgRoad=new decimal(45.0014); 
+            // This starting value is never read, because the out parameter on the call below
+            // always overwrites it.
+            decimal? avgAge = new decimal(45533.0); 
+            decimal? expectedAvgAge = new decimal(999.5555); 
+            decimal expected = new decimal();
+            expected = 999.5555M;
+            decimal actual;
+            actual = target.GetTheAvg(avgRoad, out avgAge);
+            // The out value and the return value are both expected to be 999.5555, so GetTheAvg
+            // must produce the same figure in both places.
+            Assert.AreEqual(expectedAvgAge, avgAge);
+            Assert.AreEqual(expected, actual);
+
+        }
+
+        /// <summary>
+        ///UpdateTest 的测试
+        ///</summary>
+        [TestMethod()]
+        public void UpdateTest()
+        {
+            StudentService target = new StudentService();
+            // The key is "9999" padded with spaces to 20 characters, the same form that
+            // GetByIdTest compares against.
+            Student model = target.GetById("9999                ");
+            // If no row with this key exists, the member access here fails before Update is
+            // reached.
+            model.Age = 100;
+            target.Update(model);
+        }
+
+        /// <summary>
+        ///SaveTest 的测试
+        ///</summary>
+        [TestMethod()]
+        public void SaveTest1()
+        {
+            StudentService target = new StudentService(); 
+            object model = null;
+            target.Save(model);
+            // Inconclusive is reported only if Save(null) returns without throwing.
+            Assert.Inconclusive("无法验证不返回值的方法。");
+        }
+
+        /// <summary>
+        ///DeleteTest 的测试
+        ///</summary>
+        [TestMethod()]
+        public void DeleteTest()
+        {
+            StudentService target = new StudentService();
+            // Deleting this row makes UpdateTest and GetByIdTest fail if they run afterwards.
+            Student model = target.GetById("9999                ");
+            target.Delete(model);
+        }
+
+        /// <summary>
+        ///FindAllListTest 的测试
+        ///</summary>
+        [TestMethod()]
+        public void FindAllListTest()
+        {
+            StudentService target = new StudentService();
+            List<Student> actual;
+            actual = target.FindAllList();
+            // Expects exactly six student rows, so this count changes while the "9999" row exists.
+            Assert.AreEqual(6, actual.Count);
+        }
+
+        /// <summary>
+        ///GetById 的测试
+        ///</summary>
+        [TestMethod()]
+        public void GetByIdTest()
+        {
+            StudentService target = new StudentService();
+            string id = "9999                ";
+            Student expected = new Student();
+            expected.Sno = "9999                ";
+            Student actual;
+            actual = target.GetById(id);
+            // Only Sno is compared, as the padded 20-character string.
+            Assert.AreEqual(expected.Sno, actual.Sno);
+        }
+    }
+}
