@@ -61,12 +61,12 @@ namespace GridViewTestProject
         }
 
         /// <summary>
-        /// The grid does not change pages by itself here; the new index is passed straight to
-        /// FindList, which sees the grid's zero-based value.
+        /// The grid does not change pages by itself here; FindList counts pages from 1, so the
+        /// grid's zero-based index is passed on one higher.
         /// </summary>
         protected void gridViewCourse_PageIndexChanging(object sender, GridViewPageEventArgs e)
         {
-            var index = e.NewPageIndex;
+            var index = e.NewPageIndex + 1;
 
             BindSource(index);
         }

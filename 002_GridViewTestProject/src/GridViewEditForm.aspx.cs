@@ -1,10 +1,10 @@
 using LinqToSqlGaltanor.Services;
 using System;
+using System.ComponentModel;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using LinqToSqlGaltanor;
-using LinqToSqlGaltanor.Enums;
 
 namespace GridViewTestProject
 {
@@ -48,6 +48,10 @@ namespace GridViewTestProject
         {
             if (studentService == null)
                 studentService = new StudentService();
+
+            gridViewCourse.EditIndex = e.NewEditIndex;
+
+            BindSource();
         }
 
         protected void gridViewCourse_RowUpdating(object sender, GridViewUpdateEventArgs e)
@@ -55,13 +59,33 @@ namespace GridViewTestProject
             if (studentService == null)
                 studentService = new StudentService();
 
+            // An emptied cell arrives as an empty string, which stores NULL.
+            var values = e.NewValues;
 
+            var name = (string)values["Name"];
+
+            var student = new Student();
+            student.Sno = e.Keys["Sno"].ToString();
+            student.Name = string.IsNullOrEmpty(name) ? null : name;
+            student.BeginStudt = (DateTime?)new NullableConverter(typeof(DateTime?)).ConvertFrom(values["BeginStudt"]);
+            student.Age = (int?)new NullableConverter(typeof(int?)).ConvertFrom(values["Age"]);
+            student.Road = (decimal?)new NullableConverter(typeof(decimal?)).ConvertFrom(values["Road"]);
+
+            studentService.Update(student);
+
+            gridViewCourse.EditIndex = -1;
+
+            BindSource();
         }
 
         protected void gridViewCourse_RowCancelingEdit(object sender, GridViewCancelEditEventArgs e)
         {
             if (studentService == null)
                 studentService = new StudentService();
+
+            gridViewCourse.EditIndex = -1;
+
+            BindSource();
         }
 
 

@@ -1,6 +1,7 @@
 using System;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using System.Collections.Generic;
+using System.Reflection;
 using LinqToSqlGaltanor.Services;
 using LinqToSqlGaltanor;
 
@@ -13,7 +14,7 @@ namespace TestProject1
     ///包含所有 CourserServiceTest 单元测试
     ///</summary>
     [TestClass()]
-    public class CourserServiceTest
+    public class CourserServiceTest : SampleDataTest
     {
 
 
@@ -44,7 +45,7 @@ namespace TestProject1
         {
             CourserService target = new CourserService();
             List<Object> actual;
-            actual = new List<Object>();
+            actual = target.FindList();
             Assert.AreEqual(9, actual.Count);
         }
 
@@ -55,8 +56,15 @@ namespace TestProject1
         public void SaveTest()
         {
             CourserService target = new CourserService();
-            // Cno "789" is the same key that UpdateTest and DeleteTest use, so those two act on
-            // the row this test saves.
+            Save789(target);
+            Assert.AreEqual("英语", Find789().Name);
+        }
+
+        /// <summary>
+        /// 存入课程号 "789" 的课程，UpdateTest 与 DeleteTest 先调用它
+        /// </summary>
+        private static void Save789(CourserService target)
+        {
             Course model = new Course();
             model.Name = "英语";
             model.Money = 100;
@@ -66,20 +74,30 @@ namespace TestProject1
         }
 
         /// <summary>
+        /// 用新的服务对象读回课程号 "789" 的课程，没有时为 null
+        /// </summary>
+        private static Course Find789()
+        {
+            return new CourserService().FindAllList().Find(course => course.Cno.Trim() == "789");
+        }
+
+        /// <summary>
         ///UpdateTest 的测试
         ///</summary>
         [TestMethod()]
         public void UpdateTest()
         {
-            // Only the fields set here are supplied; the row with Cno "789" must already exist, so
-            // this depends on SaveTest having run first. MSTest does not guarantee test order.
+            // Only the fields set here are supplied; the row with Cno "789" is saved first.
             CourserService target = new CourserService();
+            Save789(target);
             Course model = new Course();
             model.Name = "语文";
             model.Money = 200;
             model.Time = DateTime.Now;
             model.Cno = "789";
             target.Update(model);
+            Assert.AreEqual("语文", Find789().Name);
+            Assert.AreEqual(200M, Find789().Money);
         }
 
         /// <summary>
@@ -88,16 +106,15 @@ namespace TestProject1
         [TestMethod()]
         public void DeleteTest()
         {
-            // Deletes by the same Cno "789"; running it before UpdateTest leaves UpdateTest
-            // nothing to change.
             CourserService target = new CourserService();
+            Save789(target);
             Course model = new Course();
             model.Name = "语文";
             model.Money = 200;
             model.Time = DateTime.Now;
             model.Cno = "789";
             target.Delete(model);
-
+            Assert.IsNull(Find789());
         }
 
         /// <summary>
@@ -108,9 +125,9 @@ namespace TestProject1
         {
             CourserService target = new CourserService(); 
             Object model = null;
-            target.Delete(model);
-            // Inconclusive is reported only if Delete(null) returns without throwing.
-            Assert.Inconclusive("无法验证不返回值的方法。");
+            // The null is met while the query's where clause is evaluated, so the
+            // NullReferenceException arrives wrapped.
+            Assert.ThrowsException<TargetInvocationException>(() => target.Delete(model));
         }
 
         /// <summary>

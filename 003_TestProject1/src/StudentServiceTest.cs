@@ -13,7 +13,7 @@ namespace TestProject1
     ///包含所有 StudentServiceTest 单元测试
     ///</summary>
     [TestClass()]
-    public class StudentServiceTest
+    public class StudentServiceTest : SampleDataTest
     {
 
 
@@ -43,9 +43,16 @@ namespace TestProject1
         public void SaveTest()
         {
             StudentService target = new StudentService();
+            Save9999(target);
+            Assert.AreEqual("祥字", new StudentService().GetById("9999").Name);
+        }
+
+        /// <summary>
+        /// 存入学号 "9999" 的学生，UpdateTest、DeleteTest 与 GetByIdTest 先调用它
+        /// </summary>
+        private static void Save9999(StudentService target)
+        {
             Student entity = new Student();
-            // Sno "9999" is the row that UpdateTest, DeleteTest and GetByIdTest look up, so those
-            // tests depend on this one having run first.
             entity.Sno = "9999";
             entity.Name = "祥字";
             entity.Road = 45.4446M;
@@ -62,15 +69,15 @@ namespace TestProject1
             // decimal(double) may not hold exactly 45.0014; the value passed is the nearest
             // decimal the conversion gives.
             decimal? avgRoad=new decimal(45.0014); 
-            // This starting value is never read, because the out parameter on the call below
-            // always overwrites it.
+            // The procedure ignores this starting value and writes the average back through the
+            // ref argument.
             decimal? avgAge = new decimal(45533.0); 
             decimal? expectedAvgAge = new decimal(999.5555); 
             decimal expected = new decimal();
             expected = 999.5555M;
             decimal actual;
-            actual = target.GetTheAvg(avgRoad, out avgAge);
-            // The out value and the return value are both expected to be 999.5555, so GetTheAvg
+            actual = target.GetTheAvg(avgRoad, ref avgAge);
+            // The ref value and the return value are both expected to be 999.5555, so GetTheAvg
             // must produce the same figure in both places.
             Assert.AreEqual(expectedAvgAge, avgAge);
             Assert.AreEqual(expected, actual);
@@ -84,6 +91,7 @@ namespace TestProject1
         public void UpdateTest()
         {
             StudentService target = new StudentService();
+            Save9999(target);
             // The key is "9999" padded with spaces to 20 characters, the same form that
             // GetByIdTest compares against.
             Student model = target.GetById("9999                ");
@@ -91,6 +99,7 @@ namespace TestProject1
             // reached.
             model.Age = 100;
             target.Update(model);
+            Assert.AreEqual(100, new StudentService().GetById("9999").Age);
         }
 
         /// <summary>
@@ -101,9 +110,7 @@ namespace TestProject1
         {
             StudentService target = new StudentService(); 
             object model = null;
-            target.Save(model);
-            // Inconclusive is reported only if Save(null) returns without throwing.
-            Assert.Inconclusive("无法验证不返回值的方法。");
+            Assert.ThrowsException<ArgumentNullException>(() => target.Save(model));
         }
 
         /// <summary>
@@ -113,9 +120,10 @@ namespace TestProject1
         public void DeleteTest()
         {
             StudentService target = new StudentService();
-            // Deleting this row makes UpdateTest and GetByIdTest fail if they run afterwards.
+            Save9999(target);
             Student model = target.GetById("9999                ");
             target.Delete(model);
+            Assert.ThrowsException<InvalidOperationException>(() => new StudentService().GetById("9999"));
         }
 
         /// <summary>
@@ -127,7 +135,7 @@ namespace TestProject1
             StudentService target = new StudentService();
             List<Student> actual;
             actual = target.FindAllList();
-            // Expects exactly six student rows, so this count changes while the "9999" row exists.
+            // Expects exactly the six sample student rows.
             Assert.AreEqual(6, actual.Count);
         }
 
@@ -138,6 +146,7 @@ namespace TestProject1
         public void GetByIdTest()
         {
             StudentService target = new StudentService();
+            Save9999(target);
             string id = "9999                ";
             Student expected = new Student();
             expected.Sno = "9999                ";
