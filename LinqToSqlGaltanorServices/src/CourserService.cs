@@ -34,11 +34,11 @@ namespace LinqToSqlGaltanor.Services
         /// <param name="obj">要删除的对象</param>
         public void Delete(object obj)
         {
-            var cates =
+            var courses =
                   from couTemp in context.Course
                   where couTemp.Cno == (obj as Course).Cno
                   select couTemp;
-            foreach (var item in cates)
+            foreach (var item in courses)
             {
                 context.Course.DeleteOnSubmit(item);
             }
@@ -51,11 +51,11 @@ namespace LinqToSqlGaltanor.Services
         /// <param name="obj">更新对象</param>
         public void Update(object obj)
         {
-            var cates =
+            var courses =
                     from coutemp in context.Course
                     where coutemp.Cno == (obj as Course).Cno
                     select coutemp;
-            foreach (var item in cates)
+            foreach (var item in courses)
             {
                 item.Name = (obj as Course).Name;
 
@@ -83,8 +83,8 @@ namespace LinqToSqlGaltanor.Services
         /// <returns></returns>
         public List<Course> FindList(int pageIndex, int pageSize)
         {
-            var costList = from cust in context.Course orderby cust.Cno select cust;
-            return costList.Skip((pageIndex - 1) * pageSize).Take(pageSize).ToList();
+            var sortedCourses = from course in context.Course orderby course.Cno select course;
+            return sortedCourses.Skip((pageIndex - 1) * pageSize).Take(pageSize).ToList();
         }
 
         /// <summary>
@@ -93,8 +93,8 @@ namespace LinqToSqlGaltanor.Services
         /// <returns></returns>
         public List<Course> FindAllList()
         {
-            var costList = from cust in context.Course orderby cust.Cno select cust;
-            return costList.ToList();
+            var sortedCourses = from course in context.Course orderby course.Cno select course;
+            return sortedCourses.ToList();
         }
     }
 }

@@ -47,13 +47,13 @@ namespace LinqToSqlGaltanor.Services
         /// <param name="obj">要删除的对象</param>
         public void Delete(object obj)
         {
-            var cates =
-                  from couTemp in context.Student
-                  where couTemp.Sno == (obj as Student).Sno
-                  select couTemp;
+            var students =
+                  from stuTemp in context.Student
+                  where stuTemp.Sno == (obj as Student).Sno
+                  select stuTemp;
             // DeleteOnSubmit only marks each matched row; all of them are deleted together in
             // SubmitChanges, and with no match nothing is deleted.
-            foreach (var item in cates)
+            foreach (var item in students)
             {
                 context.Student.DeleteOnSubmit(item);
             }
@@ -73,13 +73,13 @@ namespace LinqToSqlGaltanor.Services
         /// <param name="obj">更新对象</param>
         public void Update(object obj)
         {
-            var cates =
-                    from coutemp in context.Student
-                    where coutemp.Sno == (obj as Student).Sno
-                    select coutemp;
+            var students =
+                    from stuTemp in context.Student
+                    where stuTemp.Sno == (obj as Student).Sno
+                    select stuTemp;
             // Sno is used only as the match key and is never copied, so the key column keeps its
             // value.
-            foreach (var item in cates)
+            foreach (var item in students)
             {
                 item.Name = (obj as Student).Name;
 
@@ -117,13 +117,11 @@ namespace LinqToSqlGaltanor.Services
         /// <returns>存储过程计算的平均成绩</returns>
         public decimal GetTheAvg(decimal? beginTime, ref decimal? endTime)
         {
-            decimal avg = 0;
             // The stored procedure writes the average back through the ref argument; endTime must
             // hold a value afterwards, since reading Value on a null nullable throws
             // InvalidOperationException.
             context.CalcateTheAvg(beginTime, ref endTime);
-            avg = endTime.Value;
-            return avg;
+            return endTime.Value;
         }
 
         /// <summary>
@@ -135,8 +133,8 @@ namespace LinqToSqlGaltanor.Services
             List<Student> studentList = new List<Student>();
             var students = context.GetTable<Student>();
             // The orderby is part of the query, so the database does the sorting.
-            var costList = from cust in students orderby cust.Sno select cust;
-            foreach (var item in costList)
+            var sortedStudents = from student in students orderby student.Sno select student;
+            foreach (var item in sortedStudents)
             {
                 studentList.Add(item);
             }
@@ -152,18 +150,18 @@ namespace LinqToSqlGaltanor.Services
         {
             List<Student> studentList = new List<Student>();
             var students = context.GetTable<Student>();
-            IEnumerable<Student> costList=null;
+            IEnumerable<Student> sortedStudents=null;
             // The direction must be exactly "ASC" or "DESC"; the comparison is case-sensitive.
             if (sortType=="ASC")
             {
-                costList = from cust in students orderby cust.Sno ascending select cust;
+                sortedStudents = from student in students orderby student.Sno ascending select student;
             }
             else if(sortType=="DESC")
             {
-                costList = from cust in students orderby cust.Sno descending select cust;
+                sortedStudents = from student in students orderby student.Sno descending select student;
             }
             
-            foreach (var item in costList)
+            foreach (var item in sortedStudents)
             {
                 studentList.Add(item);
             }
@@ -173,56 +171,56 @@ namespace LinqToSqlGaltanor.Services
         /// <summary>
         /// 查询全部学生信息
         /// </summary>
-        /// <param name="sordCol">排序的列：目前只可以是学生表中的“Sno”,"Age"</param>
+        /// <param name="sortCol">排序的列：目前只可以是学生表中的“Sno”,"Age"</param>
         /// <param name="sortType">排序方式</param>
         /// <returns></returns>
-        public List<Student> FindAllList(string sordCol, string sortType)
+        public List<Student> FindAllList(string sortCol, string sortType)
         {
             List<Student> studentList = new List<Student>();
             var students = context.GetTable<Student>();
-            IEnumerable<Student> costList=null;
+            IEnumerable<Student> sortedStudents=null;
             // An unrecognised column name falls back to sorting by Sno, so only the sort direction
             // decides whether a list is built.
-            switch (sordCol)
+            switch (sortCol)
             {
                 case "Sno":
                     // The break inside this block leaves the whole switch, the same as the break
                     // after the if.
                     if (sortType == "ASC")
                     {
-                        costList = from cust in students orderby cust.Sno ascending select cust;
+                        sortedStudents = from student in students orderby student.Sno ascending select student;
                         break;
                     }
                     else if(sortType == "DESC")
                     {
-                        costList = from cust in students orderby cust.Sno descending select cust;
+                        sortedStudents = from student in students orderby student.Sno descending select student;
                     }
                     break;
                 case "Age":
                     if (sortType == "ASC")
                     {
-                        costList = from cust in students orderby cust.Age ascending select cust;
+                        sortedStudents = from student in students orderby student.Age ascending select student;
                         break;
                     }
                     else if (sortType == "DESC")
                     {
-                        costList = from cust in students orderby cust.Age descending select cust;
+                        sortedStudents = from student in students orderby student.Age descending select student;
                     }
                     break;
                 default:
                     if (sortType == "ASC")
                     {
-                        costList = from cust in students orderby cust.Sno ascending select cust;
+                        sortedStudents = from student in students orderby student.Sno ascending select student;
                     }
                     else if (sortType == "DESC")
                     {
-                        costList = from cust in students orderby cust.Sno descending select cust;
+                        sortedStudents = from student in students orderby student.Sno descending select student;
                     }
 
                     break;
             }
             
-            foreach (var item in costList)
+            foreach (var item in sortedStudents)
             {
                 studentList.Add(item);
             }
@@ -238,9 +236,9 @@ namespace LinqToSqlGaltanor.Services
         {
             var students = context.GetTable<Student>();
             var result =
-                from courseItem in students
-                where courseItem.Sno == id
-                select courseItem;
+                from student in students
+                where student.Sno == id
+                select student;
             // First throws InvalidOperationException when no student has this Sno; a match is a
             // precondition for callers.
             return result.First();
