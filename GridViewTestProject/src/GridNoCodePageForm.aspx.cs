@@ -10,22 +10,22 @@ namespace GridViewTestProject
     public partial class GridNoCodePageForm : System.Web.UI.Page
     {
         /// <summary>
-        /// Never read in the shown code; paging takes its index from the grid event instead.
+        /// Never read; paging takes its index from the grid event instead.
         /// </summary>
         private int currentIndex = 1;
 
         private int pageSize = 5;
 
-        private CourserService courseServcie = null;
+        private CourserService courseService = null;
 
         protected void Page_Load(object sender, EventArgs e)
         {
             // Bind only on the first request; later postbacks rebind through the paging handler.
             if (!IsPostBack)
             {
-                courseServcie = new CourserService();
+                courseService = new CourserService();
 
-                var listSource = courseServcie.FindAllList();
+                var listSource = courseService.FindAllList();
 
                 // An empty result still binds, so the grid shows no rows after the alert.
                 if(listSource.Count==0)
@@ -41,9 +41,9 @@ namespace GridViewTestProject
 
         private void BindSource(int pageIndex)
         {
-            courseServcie = new CourserService();
+            courseService = new CourserService();
 
-            var listSource = courseServcie.FindList(pageIndex, pageSize);
+            var listSource = courseService.FindList(pageIndex, pageSize);
 
             if(listSource.Count==0)
             {
@@ -66,9 +66,7 @@ namespace GridViewTestProject
         /// </summary>
         protected void gridViewCourse_PageIndexChanging(object sender, GridViewPageEventArgs e)
         {
-            var index = e.NewPageIndex + 1;
-
-            BindSource(index);
+            BindSource(e.NewPageIndex + 1);
         }
     }
 }

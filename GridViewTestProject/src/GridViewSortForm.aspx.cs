@@ -27,11 +27,9 @@ namespace GridViewTestProject
 
         protected void gridViewCourse_Sorting(object sender, GridViewSortEventArgs e)
         {
-            var element = e.SortExpression;
-         
             // Clicking the current column flips direction; a new column keeps the current
             // direction.
-            if(this.ViewState["SortOrder"].ToString() == element)
+            if(this.ViewState["SortOrder"].ToString() == e.SortExpression)
             {
                 if (this.ViewState["OrderDire"].ToString() == "DESC")
                     this.ViewState["OrderDire"] = "ASC";
