@@ -73,8 +73,7 @@ namespace TestProject1
             // ref argument.
             decimal? avgAge = new decimal(45533.0); 
             decimal? expectedAvgAge = new decimal(999.5555); 
-            decimal expected = new decimal();
-            expected = 999.5555M;
+            decimal expected = 999.5555M;
             decimal actual;
             actual = target.GetTheAvg(avgRoad, ref avgAge);
             // The ref value and the return value are both expected to be 999.5555, so GetTheAvg
